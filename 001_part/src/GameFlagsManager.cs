@@ -1,0 +1,7 @@
+/// <summary>
+/// Race-end flags that LapManager reads; nothing in these scripts sets them.
+/// </summary>
+public class GameFlagsManager {
+
+	public static bool IsGameSucceed, IsGameFailed;
+}
