@@ -161,6 +161,11 @@ public class GameTests {
 		Input.keyUp = KeyCode.Escape;
 		Engine.Step (Frame);
 		Assert.True (ui.isPaused);
+		ui.OnButtonResumeLevel ();
+		Scenes.Find<GamePlayController> ().Failed ();
+		Input.keyUp = KeyCode.Escape;
+		Engine.Step (Frame);
+		Assert.False (Panel (0));
 	}
 
 	[Fact]
@@ -361,6 +366,9 @@ public class GameTests {
 		Assert.Equal (wrecked.z, bus.transform.position.z);
 		Assert.Equal (50, PlayerPrefs.GetInt ("TotalCash"));
 		Run (0.1f);
+		Assert.Equal (150, PlayerPrefs.GetInt ("TotalCash"));
+		bus.SendMessage ("OnCollisionEnter", byPlayer);
+		Run (2f);
 		Assert.Equal (150, PlayerPrefs.GetInt ("TotalCash"));
 	}
 

@@ -63,7 +63,7 @@ public class EnemyBusHealth : MonoBehaviour {
 		health = health - damage;  
 		// Two hits take health from 100 to 70, so the bar fills to 0.7.
 		healthBar.fillAmount = (float)health / (float)maxHealth ;
-		if (health <= 0)
+		if (health <= 0 && health + damage > 0)
 		{
 			transform.GetComponent<hoMove>().StopAllCoroutines();
 			StartCoroutine(WWWait());
@@ -76,7 +76,7 @@ public class EnemyBusHealth : MonoBehaviour {
 		transform.rotation = Quaternion.Euler (0,transform.eulerAngles.y,0);
 		}
 	/// <summary>
-	/// Cash is paid 2 seconds after health reaches zero.
+	/// Cash is paid once, 2 seconds after health reaches zero.
 	/// </summary>
 	IEnumerator WWWait()
 	{

@@ -246,7 +246,8 @@ public class GamePlayUIController : PELDERIXNetworkHandlerDelegate {
 		// Level images follow the same 1-based order as levels: level n shows child n-1.
 		lvlsImages.transform.GetChild(lvlNo - 1).gameObject.SetActive(true);
 		
-		if (!isPaused) {
+		// Time stands at 0 once the race has ended, so there is nothing left to pause.
+		if (!isPaused && Time.timeScale > 0) {
 			if (Input.GetKeyUp (KeyCode.Escape)) {
 				OnButtonPause ();
 			}

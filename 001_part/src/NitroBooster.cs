@@ -20,7 +20,8 @@ public class NitroBooster : MonoBehaviour {
 			
 			col.transform.GetComponent<VehicleControl>()._40percentOnNitroBooster();
 			
-			GetComponent<AudioSource>().PlayOneShot(nitroUp);
+			// Played apart from the booster, whose own source stops when it deactivates.
+			AudioSource.PlayClipAtPoint(nitroUp, transform.position);
 			
 			this.gameObject.SetActive(false);
 		}

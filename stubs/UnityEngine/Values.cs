@@ -91,6 +91,8 @@ namespace UnityEngine {
 		public bool mute;
 
 		public void PlayOneShot (AudioClip clip) { }
+
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) { }
 	}
 
 	public class Collider : Component {
