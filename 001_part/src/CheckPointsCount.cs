@@ -15,9 +15,9 @@ public class CheckPointsCount : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.gameObject.tag == "Player")
+		// The hidden mesh marks a checkpoint already counted.
+		if (col.gameObject.tag == "Player" && transform.GetComponent<MeshRenderer>().enabled)
 		{
-			// Counts on every entry, because hiding the mesh does not stop repeat counts.
 			GamePlayUIController.checkPoints++;
 			transform.GetComponent<MeshRenderer>().enabled = false;
 		}

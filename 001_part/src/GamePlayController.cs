@@ -38,6 +38,7 @@ public class GamePlayController : PELDERIXNetworkHandlerDelegate {
 		if (lvlNo == 0) {
 			PlayerPrefs.SetInt ("LevelNo", 1);
 			Application.LoadLevel (Application.loadedLevel);
+			return;
 		}
 
 		// The first five children of levelObjects are the level roots, indexed from level 1: level

@@ -377,6 +377,7 @@ public class GamePlayUIController : PELDERIXNetworkHandlerDelegate {
 		checkPoints = 0;
 		totalCheckPoints = 0;
 		isTime = false;
+		isStart = false;
 	}
 	
 	public void ShowControls() {
