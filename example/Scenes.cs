@@ -104,7 +104,6 @@ public static class Scenes {
 			GameObject nitro = Make ("Nitro", root);
 			nitro.transform.position = new Vector3 (0, 0, 30);
 			nitro.AddComponent<Collider> ().isTrigger = true;
-			nitro.AddComponent<AudioSource> ();
 			nitro.AddComponent<NitroBooster> ().nitroUp = Sound ("nitroUp");
 		}
 
