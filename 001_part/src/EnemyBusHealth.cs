@@ -17,7 +17,6 @@ public class EnemyBusHealth : MonoBehaviour {
 	void Update () {
 
 
-		Image sj = GetComponent<Image>();
 		// Roll is zeroed every frame, and Smothup later also clears pitch.
 		transform.rotation = Quaternion.Euler (transform.eulerAngles.x, transform.eulerAngles.y, 0);
 	}
@@ -62,7 +61,7 @@ public class EnemyBusHealth : MonoBehaviour {
 	{
 		health = health - damage;  
 		// Two hits take health from 100 to 70, so the bar fills to 0.7.
-		healthBar.fillAmount = (float)health / (float)maxHealth ;
+		healthBar.fillAmount = (float)health / maxHealth ;
 		if (health <= 0 && health + damage > 0)
 		{
 			transform.GetComponent<hoMove>().StopAllCoroutines();

@@ -22,9 +22,7 @@ public class HurdleDetection : MonoBehaviour {
 	
 	void Update() {
 		
-		Image im = this.GetComponent<Image> ();
-		
-		healthBar.fillAmount = (float)health / (float)maxHealth;
+		healthBar.fillAmount = (float)health / maxHealth;
 	}
 	public void OnCollisionEnter(Collision col)
 	{
