@@ -24,11 +24,11 @@ public class EnemyBusHealth : MonoBehaviour {
 
 	void OnCollisionEnter(Collision col)
 	{
-		// once blocks repeat hits until WWait resets it 0.5 s later.
+		// once blocks repeat hits until AllowNextHit resets it 0.5 s later.
 		if (col.collider.tag == "Player" && once) {
 			Hit (15);
 			StartCoroutine ("Smothup", 0.2f );
-			StartCoroutine (WWait ());
+			StartCoroutine (AllowNextHit ());
 			once = false;}
 	
 	  
@@ -52,7 +52,7 @@ public class EnemyBusHealth : MonoBehaviour {
 		}
 		
 	}
-	IEnumerator WWait()
+	IEnumerator AllowNextHit()
 	{
 		yield return new WaitForSeconds (0.5f);
 		once = true;
@@ -65,7 +65,7 @@ public class EnemyBusHealth : MonoBehaviour {
 		if (health <= 0 && health + damage > 0)
 		{
 			transform.GetComponent<hoMove>().StopAllCoroutines();
-			StartCoroutine(WWWait());
+			StartCoroutine(PayWreckReward());
 		}
 	}
 
@@ -77,7 +77,7 @@ public class EnemyBusHealth : MonoBehaviour {
 	/// <summary>
 	/// Cash is paid once, 2 seconds after health reaches zero.
 	/// </summary>
-	IEnumerator WWWait()
+	IEnumerator PayWreckReward()
 	{
 		yield return new WaitForSeconds (2f);
 		PlayerPrefs.SetInt("TotalCash",PlayerPrefs.GetInt("TotalCash") + 100);

@@ -43,7 +43,7 @@ public class GamePlayUIController : PELDERIXNetworkHandlerDelegate {
 	/// <summary>
 	/// Counts the brief characters already typed into missionText.
 	/// </summary>
-	int l;
+	int typedChars;
 	
 	public static int lvlPoints = 0;
 	public static int checkPoints;
@@ -204,12 +204,12 @@ public class GamePlayUIController : PELDERIXNetworkHandlerDelegate {
 	public void missionOne (string st) {
 		
 
-		if (l < st.Length ) {
+		if (typedChars < st.Length ) {
 			
 			// Reads mission1 rather than st; every shown call passes mission1 as st.
-			missionText.text = missionText.text + mission1 [l];
+			missionText.text = missionText.text + mission1 [typedChars];
 			
-			l = l + 1;
+			typedChars = typedChars + 1;
 			
 		}
 		
@@ -314,16 +314,16 @@ public class GamePlayUIController : PELDERIXNetworkHandlerDelegate {
 			
 			// Application.LoadLevel takes effect at the end of the frame, so these resets still
 			// act on the current scene.
-			for (int AllPanels=0; AllPanels<7; AllPanels++) {
+			for (int panel=0; panel<7; panel++) {
 				
-				allPanels.transform.GetChild(AllPanels).gameObject.SetActive(false);
+				allPanels.transform.GetChild(panel).gameObject.SetActive(false);
 				
 			}
 			
 			Time.timeScale = 1f;
 			
 			AllsStaticZero ();
-			l = 0;
+			typedChars = 0;
 			
 		} else {
 

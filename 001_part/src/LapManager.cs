@@ -119,9 +119,9 @@ public class LapManager : MonoBehaviour
 				}
 			}
 		}
-			CheckThecheckPoint();
+			CheckWaypoint();
 	}
-	void CheckThecheckPoint()
+	void CheckWaypoint()
 	{
 		// A waypoint counts as reached within 20 units.
 		if(Vector3.Distance(this.transform.position,TotalWaypoints[CurrentWaypointnumber].position)<20.0f)

@@ -20,10 +20,10 @@ using UnityEngine;
 	
 	public static void SendFeedbackMail ()
 	{
-		AndroidJavaClass jsc = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
-	   	AndroidJavaObject jsm = jsc.CallStatic<AndroidJavaObject>("instance");
+		AndroidJavaClass emailClass = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
+	   	AndroidJavaObject emailClassObject = emailClass.CallStatic<AndroidJavaObject>("instance");
 		// Arguments go to the Java method by position, so this order must match the sendEmail
 		// signature. Reordering the strings would swap fields without any error.
-		jsm.Call("sendEmail", new object[]{EMAIL_SUBJECT,PACKAGE_NAME,EMAIL_VERSION,EMAIL_ID});
+		emailClassObject.Call("sendEmail", new object[]{EMAIL_SUBJECT,PACKAGE_NAME,EMAIL_VERSION,EMAIL_ID});
 	}
 }
