@@ -17,7 +17,7 @@ public class HurdleDetection : MonoBehaviour {
 	public static int health = 100;
 	int maxHealth = 100;
 	void Start() {
-		health = 100;
+		health = maxHealth;
 	}
 	
 	void Update() {
